@@ -548,10 +548,10 @@ public class GameManager : MonoBehaviour
 			DrawGamePlayGUI ();
 		
 		// Level completion is keyed by saved PlayerPrefs values, not by the loaded scene. The
-		// rules are: "levelno" 1 needs exactly 20 kills; levelno_2 2 with levelno_4 4 needs
-		// exactly 25; levelno_3 3 with levelno_4 5 needs 25 plus the helicopter; levelno_5 5 with
-		// levelno_4 6 needs 35 or more plus the helicopter.
-		if (enemycounter == 20 && PlayerPrefs.GetInt ("levelno") == 1) {
+		// rules are: "levelno" 1 needs 20 kills or more; levelno_2 2 with levelno_4 4 needs 25
+		// or more; levelno_3 3 with levelno_4 5 needs 25 or more plus the helicopter; levelno_5 5
+		// with levelno_4 6 needs 35 or more plus the helicopter.
+		if (enemycounter >= 20 && PlayerPrefs.GetInt ("levelno") == 1) {
 			// OnGUI runs several times per frame, so this Invoke is queued repeatedly while the
 			// screen shows. stopp's adBool check keeps the interstitial to a single showing.
 			Invoke ("stopp", 1);
@@ -610,9 +610,9 @@ public class GameManager : MonoBehaviour
 		}
 		
 		
-		// The equality tests on 20 and 25 mean the screen appears only if enemycounter lands on
-		// the target exactly. Drum bonuses of 2 to 4 kills can step past it.
-		if (enemycounter == 25 && PlayerPrefs.GetInt ("levelno_2") == 2 && PlayerPrefs.GetInt ("levelno_4") == 4) {
+		// The tests use >= so that drum bonuses of 2 to 4 kills that step past the target still
+		// complete the level.
+		if (enemycounter >= 25 && PlayerPrefs.GetInt ("levelno_2") == 2 && PlayerPrefs.GetInt ("levelno_4") == 4) {
 			if (isadlvl == true) {
 				isadlvl = false;
 			}
@@ -670,7 +670,7 @@ public class GameManager : MonoBehaviour
 		Style_a.fontSize = (int)(Screen.height*0.037f);
 		Style_b.fontSize = (int)(Screen.height*0.06f);
 		Style_c.fontSize = (int)(Screen.height*0.06f);
-		if (enemycounter == 25 && PlayerPrefs.GetInt ("levelno_3") == 3 && enemyHelifire_2 == true && PlayerPrefs.GetInt ("levelno_4") == 5) {
+		if (enemycounter >= 25 && PlayerPrefs.GetInt ("levelno_3") == 3 && enemyHelifire_2 == true && PlayerPrefs.GetInt ("levelno_4") == 5) {
 			if (isadlvl == true) {
 				isadlvl = false;
 			}
@@ -1193,9 +1193,9 @@ public class GameManager : MonoBehaviour
 			else if(tag == "TowerEnemy")
 			{   muzzleFlash_1.enabled = true;
 				muzzleFlash_2.enabled = true;
-				// Unlike the other enemy tags, the muzzle flash here is not switched off with a
-				// 0.15 s muzzle_stop; stop_r is invoked instead.
-				Invoke("stop_r",3);
+				// Unlike the other enemy tags, the muzzle flash here is switched off after 3 s
+				// rather than 0.15 s.
+				Invoke("muzzle_stop",3);
 				hitTowerEnemy();
 			}
 			else if(tag == "HeliEnmies")

@@ -67,7 +67,7 @@ public class LauncherEnemy : MonoBehaviour
 		
 		if (Vector3.Distance (model.position, player.position) <= attackDist) {
 			Attack ();
-			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ & RigidbodyConstraints.FreezeRotationX;
+			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezeRotationX;
 		} else {
 			model.animation [attackAnim.name].layer = -1;
 			print("lower");
@@ -80,7 +80,7 @@ public class LauncherEnemy : MonoBehaviour
 
 	public virtual void Attack ()
 	{
-		player = GameObject.Find ("First Person Controlss").transform;
+		player = GameObject.Find ("First Person Controls").transform;
 		if (!isAttackAnimationStart) {
 			// The flag ensures InvokeRepeating is started once; calling it every frame would stack
 			// timers and multiply the damage rate.

@@ -65,7 +65,7 @@ using UnityEngine;
 			
 			if (Vector3.Distance (model.position, player.position) <= attackDist) {
 				Attack ();
-				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ & RigidbodyConstraints.FreezeRotationX;
+				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezeRotationX;
 				print("greater");
 			} else {
 				model.animation [attackAnim.name].layer = -1;

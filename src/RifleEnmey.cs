@@ -45,7 +45,7 @@ public class RifleEnmey : MonoBehaviour
 		
 		if (Vector3.Distance (model.position, player.position) <= attackDist) {
 			Attack();
-			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ & RigidbodyConstraints.FreezeRotationX;
+			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezeRotationX;
 		} else {
 			model.animation [attackAnim.name].layer = -1;
 		}
