@@ -9,10 +9,10 @@ using UnityEngine;
 public static class Scenes {
 
 	// Targets stand on a ring round the player, one look step (look 2 0) apart to the right.
-	public const float ringRadius = 50, stepDegrees = 5.3f, targetHeight = 10;
-	public static readonly string[] specials = { "OilDrum", "OilDrum1", "EnemyHeli", "HeliEnmies", "TowerEnemy", "Container",
+	const float ringRadius = 50, stepDegrees = 5.3f, targetHeight = 10;
+	static readonly string[] specials = { "OilDrum", "OilDrum1", "EnemyHeli", "HeliEnmies", "TowerEnemy", "Container",
 		"HeliEffct", "Sandbags", "HeliPad", "helieffectss", "WoodenTower" };
-	public const int plainEnemies = 36;
+	const int plainEnemies = 36;
 
 	public static void Register () {
 		Engine.AddScene(0, "Splash", () => Single(typeof(SplashScreen)));
@@ -126,7 +126,7 @@ public static class Scenes {
 		return model.transform;
 	}
 
-	public static Vector3 Ring (int step) {
+	static Vector3 Ring (int step) {
 		float yaw = step * stepDegrees * Mathf.Deg2Rad;
 		return new Vector3(ringRadius * MathF.Sin(yaw), targetHeight, ringRadius * MathF.Cos(yaw));
 	}
