@@ -12,6 +12,8 @@ public static class Program {
 
 	public static void Main (string[] args) {
 		Scenes.Register();
+		Engine.prefsFile = "prefs.txt";
+		Engine.ReadPrefs();
 		string first = args.Length > 0 ? args[0] : "0";
 		Engine.Load(int.TryParse(first, out int index) ? index : first);
 		Print();
@@ -21,6 +23,7 @@ public static class Program {
 			Command(line);
 			Print();
 		}
+		PlayerPrefs.Save();
 	}
 
 	public static void Command (string line) {
@@ -74,6 +77,17 @@ public static class Program {
 			break;
 		case "move":
 			GameObject.Find(a[1]).transform.position = new Vector3(F(a[2]), F(a[3]), F(a[4]));
+			break;
+		case "pose":
+			// The name may hold spaces (Main Camera).
+			string name = line.Substring(line.IndexOf(a[1])).Trim();
+			GameObject found = GameObject.Find(name);
+			Camera lens = found == null ? null : found.GetComponent<Camera>();
+			if (found == null)
+				Console.WriteLine("  nothing is named " + name);
+			else
+				Console.WriteLine("  " + name + " at " + found.transform.position + " turned " + found.transform.eulerAngles
+					+ (lens == null ? "" : " field of view " + lens.fieldOfView.ToString("0.0")));
 			break;
 		case "screen":
 			foreach (Drawn d in Engine.screen)

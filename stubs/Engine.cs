@@ -5,6 +5,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -43,6 +45,30 @@ public static class Engine {
 	}
 
 	public static IReadOnlyDictionary<string, object> savedPrefs { get { return prefs; } }
+
+	// The file that keeps the saved values from one run to the next, as the phone does; without one
+	// they live in memory only.
+	public static string prefsFile;
+
+	// Each value is a line: key, type and value between tabs.
+	public static void ReadPrefs () {
+		if (prefsFile == null || !File.Exists(prefsFile))
+			return;
+		foreach (string line in File.ReadAllLines(prefsFile)) {
+			string[] p = line.Split('\t', 3);
+			if (p.Length == 3)
+				prefs[p[0]] = p[1] == "int" ? int.Parse(p[2], CultureInfo.InvariantCulture) : p[2];
+		}
+	}
+
+	internal static void WritePrefs () {
+		if (prefsFile == null)
+			return;
+		List<string> lines = new List<string>();
+		foreach (KeyValuePair<string, object> p in prefs)
+			lines.Add(p.Key + "\t" + (p.Value is int ? "int" : "string") + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture));
+		File.WriteAllLines(prefsFile, lines);
+	}
 
 	public static void AddScene (int index, string name, Action build) {
 		buildList[index] = new KeyValuePair<string, Action>(name, build);

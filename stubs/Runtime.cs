@@ -106,7 +106,7 @@ public static class PlayerPrefs {
 	public static void SetString (string key, string value) { Engine.prefs[key] = value; }
 	public static int GetInt (string key) { return Engine.prefs.TryGetValue(key, out object v) && v is int i ? i : 0; }
 	public static void SetInt (string key, int value) { Engine.prefs[key] = value; }
-	public static void Save () {}
+	public static void Save () { Engine.WritePrefs(); }
 }
 
 public enum RuntimePlatform {
