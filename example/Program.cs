@@ -80,7 +80,7 @@ public static class Program {
 			break;
 		case "pose":
 			// The name may hold spaces (Main Camera).
-			string name = line.Substring(line.IndexOf(a[1])).Trim();
+			string name = line.Trim().Substring(a[0].Length).Trim();
 			GameObject found = GameObject.Find(name);
 			Camera lens = found == null ? null : found.GetComponent<Camera>();
 			if (found == null)

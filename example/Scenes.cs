@@ -75,7 +75,7 @@ public static class Scenes {
 		game.truck = Make("truck", null, new Vector3(-20, 0, 80));
 		game.heliplayerobj = player.transform;
 		game.endpointobj = Make("EndPoint", null, new Vector3(0, 7.934039f, 600)).transform;
-		Box("Terrain", "Terrain", null, new Vector3(0, -0.5f, 0), new Vector3(2000, 1, 2000));
+		Box("Terrain", "Terrain", new Vector3(0, -0.5f, 0), new Vector3(2000, 1, 2000));
 
 		int step = 0;
 		foreach (string tag in specials)
@@ -108,7 +108,7 @@ public static class Scenes {
 
 	// A launcher enemy with its model, its rocket and the rocket's start point.
 	static MonoBehaviour Launcher (Type script, string name, string tag, Vector3 position) {
-		GameObject root = Box(name, tag, null, position, new Vector3(2, 4, 2));
+		GameObject root = Box(name, tag, position, new Vector3(2, 4, 2));
 		root.AddComponent<Rigidbody>();
 		root.AddComponent<AudioSource>();
 		Transform model = Model(root);
@@ -133,13 +133,13 @@ public static class Scenes {
 
 	// A target on the ring, facing the player.
 	static GameObject Target (string tag, int step) {
-		GameObject o = Box(tag, tag, null, Ring(step), new Vector3(2, 4, 2));
+		GameObject o = Box(tag, tag, Ring(step), new Vector3(2, 4, 2));
 		o.transform.rotation = Quaternion.Euler(0, step * stepDegrees + 180, 0);
 		return o;
 	}
 
-	static GameObject Box (string name, string tag, Transform parent, Vector3 position, Vector3 size) {
-		GameObject o = Make(name, parent, position);
+	static GameObject Box (string name, string tag, Vector3 position, Vector3 size) {
+		GameObject o = Make(name, null, position);
 		o.tag = tag;
 		o.transform.localScale = size;
 		o.AddComponent<BoxCollider>();

@@ -232,10 +232,9 @@ public static class Mathf {
 }
 
 public static class Random {
-	internal static System.Random generator = new System.Random();
+	static readonly System.Random generator = new System.Random();
 
 	public static int Range (int min, int max) { return max > min ? generator.Next(min, max) : min; }
-	public static float Range (float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 }
 
 public struct Rect {
@@ -322,7 +321,6 @@ public static class Physics {
 }
 
 public static class Debug {
-	public static void Log (object message) { Console.Error.WriteLine(message); }
 	public static void DrawLine (Vector3 start, Vector3 end, Color color) {}
 	public static void DrawRay (Vector3 start, Vector3 dir, Color color) {}
 }

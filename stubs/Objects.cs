@@ -115,7 +115,6 @@ public class Component : Object {
 	public Animation animation { get { return GetComponent<Animation>(); } }
 	public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 	public Camera camera { get { return GetComponent<Camera>(); } }
-	public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 	// A copy for a copied object: the fields as they are, with its own state where it keeps one.
 	internal virtual Component CopyTo (GameObject owner) {
@@ -204,7 +203,6 @@ public class Transform : Component {
 
 public enum RigidbodyConstraints {
 	FreezeRotationX = 16,
-	FreezeRotationY = 32,
 	FreezeRotationZ = 64
 }
 
@@ -214,9 +212,8 @@ public class Rigidbody : Component {
 	public bool freezeRotation;
 	public float mass = 1;
 	public bool useGravity = true;
-	public Vector3 force;
 
-	public void AddForce (Vector3 add) { force = force + add; }
+	public void AddForce (Vector3 force) {}
 }
 
 public class Collider : Behaviour {}
