@@ -149,11 +149,11 @@ public class GameManager : MonoBehaviour
 	
 	public bool blood1 = false;
 	/// <summary>
-	/// Screen size is captured once when the object is created. All GUI rects use these values, so
-	/// a later resolution or orientation change is not picked up.
+	/// Screen size is captured once in Start. All GUI rects use these values, so a later
+	/// resolution or orientation change is not picked up.
 	/// </summary>
-	private float SW = Screen.width;
-	private float SH = Screen.height;
+	private float SW;
+	private float SH;
 	public GUISkin guiSkin;
 	public Texture texsnipperPointer;
 	private Texture texPause;
@@ -245,6 +245,7 @@ public class GameManager : MonoBehaviour
 	public float FireRate = 10;
 	public float timer;
 	public bool soundRestart = false;
+	private string textShown = String.Empty;
 	bool adBool;
 	public GUIStyle restart;
 	public GUIStyle resume;
@@ -256,6 +257,8 @@ public class GameManager : MonoBehaviour
 		
 	public void Start()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 		pauseAd = (GameObject)Resources.Load ("adPause", typeof(GameObject));
 		
 		adBool = true;
@@ -285,6 +288,8 @@ public class GameManager : MonoBehaviour
 		gtenbtn = 0;
 		
 		soundRestart = false;
+		bestScore = PlayerPrefs.GetInt ("bestScore");
+		t = 0;
 		
 		//-------MultiTouch Rect-----------
 		rectFire = new Rect (SW*0.85f, SH*0.08f, SW*0.15f, SW*0.15f);
@@ -398,6 +403,7 @@ public class GameManager : MonoBehaviour
 				gun1.SetActiveRecursively(true);
 				gun2.SetActiveRecursively(true);
 				Time.timeScale = 1;
+				CancelInvoke ("HeliSoundOn");
 				InvokeRepeating ("HeliSoundOn", 0, 24);
 			}
 			
@@ -407,9 +413,12 @@ public class GameManager : MonoBehaviour
 		// health by changing MAX_HEALTH, and the death check in OnGUI reads the result.
 		currentHealth = MAX_HEALTH;
 		
-		// This is queued every frame, so the text is cleared about 3.5 seconds after it was set.
-		// It keeps being cleared while the object is alive.
-		Invoke ("texting1",3.5f);
+		// The text is cleared 3.5 seconds after it was last set.
+		if (texting.text != textShown) {
+			textShown = texting.text;
+			CancelInvoke ("texting1");
+			Invoke ("texting1",3.5f);
+		}
 	}
 	public virtual void texting1(){
 		texting.text = String.Empty;
@@ -437,8 +446,7 @@ public class GameManager : MonoBehaviour
 		MouseLock.sensitivityX = 0;
 		MouseLock.sensitivityY = 0;
 		GUI.DrawTexture(new Rect(0,0, SW, SH), texBG);
-		// The best score is saved only when it is beaten. bestScore is not loaded from PlayerPrefs
-		// here, so it starts at 0 in each scene.
+		// The best score is saved only when it is beaten. Start loads bestScore from PlayerPrefs.
 		if(score > bestScore)
 		{
 			bestScore = score;
@@ -892,6 +900,7 @@ public class GameManager : MonoBehaviour
 			gamebtn_1 = true;
 			gfirstbtn = Time.time + 0.05f;
 			Time.timeScale = 1;
+			CancelInvoke ("HeliSoundOn");
 			InvokeRepeating ("HeliSoundOn", 0, 24);
 			PlayButtonSound();
 			gun1.SetActiveRecursively(true);
@@ -991,10 +1000,9 @@ public class GameManager : MonoBehaviour
 		if(MAX_HEALTH == INITIAL_HEALTH){
 			healthFGWidth = (currentHealth / 1000.0f) * (SH*0.2699187f);
 		} else{
-			// When MAX_HEALTH differs from 1000, health follows it and is scaled against 800
-			// instead. 800 then fills the same width as 1000 does above.
+			// When MAX_HEALTH differs from 1000, health follows it, scaled against 1000 as above.
 			currentHealth = MAX_HEALTH;
-			healthFGWidth = (currentHealth / 800.0f) * ((SH*0.332f/1.23f));
+			healthFGWidth = (currentHealth / 1000.0f) * ((SH*0.332f/1.23f));
 		}
 		//background
 		GUI.DrawTexture(new Rect(SW*0.02f, SH*0.18f, (SH*0.332f/1.23f)*2.2f, SH*0.1f), clockBG);
@@ -1206,6 +1214,7 @@ public class GameManager : MonoBehaviour
 				Invoke("muzzle_stop",0.15f);
 				HitHeliEnemy();
 				bloodEffect = (GameObject)Instantiate(bloodSplash, hit.point, transform.rotation);
+				Destroy(bloodEffect,1);
 			}
 			else if(tag == "Container")
 			{

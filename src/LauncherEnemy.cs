@@ -71,6 +71,8 @@ public class LauncherEnemy : MonoBehaviour
 		} else {
 			model.animation [attackAnim.name].layer = -1;
 			print("lower");
+			CancelInvoke ("Anim");
+			isAttackAnimationStart = false;
 		}
 	}
 

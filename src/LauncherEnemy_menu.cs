@@ -70,6 +70,8 @@ using UnityEngine;
 			} else {
 				model.animation [attackAnim.name].layer = -1;
 				print("lower");
+				CancelInvoke ("Anim");
+				isAttackAnimationStart = false;
 			}
 		}
 

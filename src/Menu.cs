@@ -20,8 +20,8 @@ public class Menu : MonoBehaviour {
 
 	bool isQuit;
 	public GUISkin mySkin;
-	float SW = Screen.width, SH = Screen.height;
-	Rect rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
+	float SW, SH;
+	Rect rectTryMe;
 	bool istexTryMe = true;
 
 	Texture texTryMe;
@@ -35,6 +35,8 @@ public class Menu : MonoBehaviour {
 	/// setting so turning sound off later silences it.
 	/// </summary>
 	void Start(){
+		SW = Screen.width; SH = Screen.height;
+		rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
 		if (PlayerPrefs.GetString("SoundOn")=="True") {
 			InvokeRepeating("HeliSoundOn", 0, 22);
 		}
@@ -144,11 +146,14 @@ public class Menu : MonoBehaviour {
 				if (PlayerPrefs.GetInt("levelno_3") == 3){
                     if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.28f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, mySkin.customStyles[10]))
                     {
+                        PlayerPrefs.SetInt("levelno", 3);
+                        PlayerPrefs.SetInt("levelno_4", 5);
                         if (PlayerPrefs.GetString("SoundOn") == "True")
                         {
                             audio.PlayOneShot(buttonClick, 2f);
                         }
                         StartCoroutine(Load());
+                        Application.LoadLevel(5);
                    }
                 }
                 else

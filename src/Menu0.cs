@@ -21,12 +21,12 @@ public class Menu0 : MonoBehaviour {
 	bool isQuit;
 	public GUISkin mySkin;
 	/// <summary>
-	/// Screen size is captured once at construction, so layouts using SW and SH do not follow later
+	/// Screen size is captured once in Start, so layouts using SW and SH do not follow later
 	/// resolution or orientation changes.
 	/// </summary>
-	float SW = Screen.width, SH = Screen.height;
+	float SW, SH;
 
-	Rect rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
+	Rect rectTryMe;
 	bool istexTryMe = true;
 	public GameObject MenuAudio;
 
@@ -36,6 +36,8 @@ public class Menu0 : MonoBehaviour {
     private static bool isMenuAds = true;
 	void Start()
     {
+		SW = Screen.width; SH = Screen.height;
+		rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         if (isMenuAds)
         {
             isMenuAds = false;

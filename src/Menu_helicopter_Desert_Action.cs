@@ -74,6 +74,9 @@ public class Menu_helicopter_Desert_Action : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 {
+		SW = Screen.width;
+		SH = Screen.height;
+		rectTryMe = new Rect(0f, (Screen.height - (Screen.height*0.256f)), (Screen.height*0.256f), (Screen.height*0.256f));
 		morebtn = 0.0f;
 		sharebtn = 0.0f;
 		backbtn = 0.0f;
@@ -223,7 +226,7 @@ public virtual void OnGUI()
 				// 196/604 keeps the title texture's aspect ratio. For example, with SW = 1000 the
 				// title is 700 wide and about 227 tall.
 				GUI.DrawTexture(new Rect((SW - SW*0.70f)/2, SH*0.03f, SW*0.70f, (SW*0.70f*196/604)),  title);
-				// All of this layout uses SW and SH, which the constructor captured once.
+				// All of this layout uses SW and SH, which Start captured once.
 				// Screen.height is read live, so the two can disagree after a resolution change.
 				if(GUI.Button(new Rect(((SW/4 - Screen.height*0.3f)/2 + SW/1.27f), (Screen.height*0.2f), (Screen.height*0.25f), (Screen.height*0.2f)),string.Empty,mySkin.customStyles[12]))
 				{
@@ -299,6 +302,7 @@ public virtual void OnGUI()
 				{
 					playbtn_3 = true;
 					backbtn = (Time.time + 0.1f);
+					PlayerPrefs.SetInt("returnfrommenu",0);
 					chkforlevel = false;
 				}
 				
@@ -521,14 +525,11 @@ public virtual void Main()
 }
 
 /// <summary>
-/// Screen size is read once, at construction. The layout does not follow later orientation or
-/// resolution changes.
+/// Screen size is read once, in Start: the engine refuses the Screen API in a constructor. The
+/// layout does not follow later orientation or resolution changes.
 /// </summary>
 public Menu_helicopter_Desert_Action()
 {
-		SW = Screen.width;
-		SH = Screen.height;
-		rectTryMe = new Rect(0f, (Screen.height - (Screen.height*0.256f)), (Screen.height*0.256f), (Screen.height*0.256f));
 		istexTryMe = true;
 }
 }

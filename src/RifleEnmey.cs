@@ -48,6 +48,8 @@ public class RifleEnmey : MonoBehaviour
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezeRotationX;
 		} else {
 			model.animation [attackAnim.name].layer = -1;
+			CancelInvoke ("Anim");
+			isAttackAnimationStart = false;
 		}
 		
 		
@@ -113,7 +115,7 @@ public class RifleEnmey : MonoBehaviour
 		GameObject prefebRL = (GameObject)Instantiate (muzzelFlash, 
 		                                                    muzzelFlashPosition.transform.position, 
 		                                                    muzzelFlashPosition.transform.rotation);
-		Destroy (prefebRL, 0);
+		Destroy (prefebRL, 0.07f);
 	}
 
 	public virtual void Main ()

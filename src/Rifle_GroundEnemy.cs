@@ -66,11 +66,11 @@ using UnityEngine;
 				
 			if (Vector3.Distance (model.position, player.position) > attackDist) {
 
-			// animatation_a makes the looping reload start only once; after that, Combat_mode
+			// animatation_a makes the second reload start only once; after that, Combat_mode
 			// ping-pongs whenever reload is not playing.
 			if (!animation.IsPlaying ("Reload_standing")) {
 				if (animatation_a) {
-					animation["Reload_standing"].wrapMode = WrapMode.Loop;
+					animation["Reload_standing"].wrapMode = WrapMode.Once;
 					animation ["Reload_standing"].speed = 0.5f;
 					animation.Play ("Reload_standing");
 					animatation_a = false;
@@ -91,8 +91,11 @@ using UnityEngine;
 				localSpeed=0;
 				print("attackkk");
 				Attack ();
-			} else
+			} else {
 				localSpeed = tempspeed;
+				CancelInvoke ("Anim");
+				isAttackAnimationStart = false;
+			}
 		}
 		
 		public virtual void  Attack ()

@@ -43,6 +43,9 @@ public class JobTests : GameTest {
 		Load("Live_Menu_one");
 		Do("wait 0.1");
 		Assert.True(Shows("customStyles[8]"));
+		Tap("customStyles[13]");
+		Do("wait 0.1");
+		Assert.True(Shows("title"));
 	}
 
 	[Theory]
@@ -93,6 +96,7 @@ public class JobTests : GameTest {
 	[InlineData(null, 0, 13, 1)]
 	[InlineData(null, 0, 8, 3)]
 	[InlineData("levelno_2", 2, 9, 4)]
+	[InlineData("levelno_3", 3, 10, 5)]
 	[InlineData("levelno_4", 4, 11, 5)]
 	public void OlderLevelSelectLoadsItsScenes (string key, int value, int style, int scene) {
 		if (key != null)
@@ -131,7 +135,7 @@ public class JobTests : GameTest {
 		Assert.Equal(killed, Drawn("Style_a").text);
 		Assert.Equal(helicopter, Engine.screen.Exists(d => d.text == "Helicopter : 0/1"));
 		Assert.Equal("0", Drawn("Style").text);
-		Assert.InRange(Drawn("clockFG").rect.width, 190, 195);
+		Assert.InRange(Drawn("clockFG").rect.width, 155, 156);
 		foreach (string part in new[] { "clockBG", "targetPointer", "customStyles[8]", "customStyles[10]", "texFire" })
 			Assert.True(Shows(part), part);
 	}
@@ -232,6 +236,11 @@ public class JobTests : GameTest {
 		Tap("restart");
 		Assert.Equal(2, Count("scene 3 Level1"));
 		Assert.False(Shows("missionFailed"));
+		Do("wait 0.1");
+		GameManager.score = 20;
+		GameManager.MAX_HEALTH = 0;
+		Do("wait 0.1");
+		Assert.Equal(30, PlayerPrefs.GetInt("bestScore"));
 	}
 
 	[Fact]
@@ -264,6 +273,14 @@ public class JobTests : GameTest {
 		Assert.True(Vector3.Dot(shooter.TransformDirection(Vector3.forward), toPlayer.normalized) > 0.99f);
 		if (shooter.GetComponent<Rigidbody>())
 			Assert.Equal(RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ, shooter.GetComponent<Rigidbody>().constraints);
+		Vector3 at = player.position;
+		float health = GameManager.MAX_HEALTH;
+		player.position = new Vector3(0, 0, -5000);
+		Do("wait 5");
+		Assert.Equal(health, GameManager.MAX_HEALTH);
+		if (enemy == "Rifle_GroundEnemy")
+			Assert.True(shooter.animation.IsPlaying("Combat_mode"));
+		player.position = at;
 		GameManager.MAX_HEALTH = 0;
 		Do("wait 0.9");
 		Assert.Equal(0, GameManager.MAX_HEALTH);

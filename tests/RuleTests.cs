@@ -149,6 +149,29 @@ public class RuleTests : GameTest {
 		Assert.True(GameManager.MAX_HEALTH < health);
 	}
 
+	[Fact]
+	public void ResumeKeepsOneHelicopterLoop () {
+		PlayerPrefs.SetString("SoundOn", "True");
+		Play("Level1");
+		Do("key Escape", "wait 0.1");
+		Tap("resume");
+		Do("key Escape", "wait 0.1", "key Escape", "wait 1");
+		int heard = Count("sound HeliSound heard");
+		Do("wait 24");
+		Assert.Equal(heard + 1, Count("sound HeliSound heard"));
+	}
+
+	[Fact]
+	public void HudTextClearsThreeAndAHalfSecondsAfterItIsSet () {
+		Play("Level1");
+		Do("wait 4");
+		Game.texting.text = "x";
+		Do("wait 3.4");
+		Assert.Equal("x", Game.texting.text);
+		Do("wait 0.2");
+		Assert.Equal("", Game.texting.text);
+	}
+
 	[Theory]
 	[InlineData("levelno_2", 2, 9, "Level2", 4)]
 	[InlineData("levelno_3", 3, 10, "Level3", 5)]
