@@ -1682,8 +1682,7 @@ public class GameManager : MonoBehaviour
 		// Each gamebtn flag keeps a button drawn in its pressed style until the deadline stored in
 		// its timer. After that it clears the flag. For example, a press at Time.time 12.0 with
 		// +0.1 keeps the pressed look through 12.1.
-		if(Time.time <= gfirstbtn){
-		} else {
+		if(Time.time > gfirstbtn){
 			gamebtn_1 = false;
 		}
 		
@@ -1692,8 +1691,7 @@ public class GameManager : MonoBehaviour
 	public virtual void restartbtnfun(){
 		GUI.Button(new Rect(SW*0.545f, SH*0.52f, SW*0.12f, SW*0.12f), String.Empty, guiSkin.customStyles[6]);
 		
-		if(Time.time <= gfourthbtn){
-		} else {
+		if(Time.time > gfourthbtn){
 			gamebtn_4 = false;
 		}
 		
@@ -1701,8 +1699,7 @@ public class GameManager : MonoBehaviour
 	
 	public virtual void pausebtnfun(){
 		GUI.Button(new Rect(SW*0.92f, SH*0.02f, SH*0.12f, SH*0.12f), String.Empty, guiSkin.customStyles[8]);
-		if(Time.time <= gsecondbtn){
-		} else {
+		if(Time.time > gsecondbtn){
 			gamebtn_2 = false;
 		}
 		
@@ -1710,8 +1707,7 @@ public class GameManager : MonoBehaviour
 	
 	public virtual void menubtnfun(){
 		GUI.Button(new Rect(SW*0.328f, SH*0.52f, SW*0.12f, SW*0.12f), String.Empty, guiSkin.customStyles[9]);
-		if(Time.time <= gfifthbtn){
-		} else {
+		if(Time.time > gfifthbtn){
 			gamebtn_5 = false;
 		}
 		
@@ -1720,8 +1716,7 @@ public class GameManager : MonoBehaviour
 	public virtual void nextbtnfun(){
 		GUI.Button(new Rect(SW*0.575f, SH*0.465f, SH*0.24f, SH*0.24f), String.Empty, guiSkin.customStyles[12]);
 		//Redbutton_Next
-		if(Time.time <= gsixbtn){
-		} else {
+		if(Time.time > gsixbtn){
 			gamebtn_6 = false;
 		}
 		
@@ -1730,8 +1725,7 @@ public class GameManager : MonoBehaviour
 	public virtual void backbtnfun(){
 		GUI.Button(new Rect(SW*0.265f, SH*0.465f, SH*0.24f, SH*0.23f), String.Empty, guiSkin.customStyles[13]);
 		//Redbutton_Back
-		if(Time.time <= gsevenbtn){
-		} else {
+		if(Time.time > gsevenbtn){
 			gamebtn_7 = false;
 		}
 		
@@ -1739,8 +1733,7 @@ public class GameManager : MonoBehaviour
 	
 	public virtual void menupausebtnfun(){
 		GUI.Button(new Rect(SW*0.445f, SH*0.545f, SW*0.12f, SW*0.12f), String.Empty, guiSkin.customStyles[9]);
-		if(Time.time <= geightbtn){
-		} else {
+		if(Time.time > geightbtn){
 			gamebtn_8 = false;
 		}
 		
@@ -1748,8 +1741,7 @@ public class GameManager : MonoBehaviour
 	
 	public virtual void restartpausebtnfun(){
 		GUI.Button(new Rect(SW*0.61f, SH*0.545f, SW*0.12f, SW*0.12f), String.Empty, guiSkin.customStyles[6]);
-		if(Time.time <= gninebtn){
-		} else {
+		if(Time.time > gninebtn){
 			gamebtn_9 = false;
 		}
 		
@@ -1759,8 +1751,7 @@ public class GameManager : MonoBehaviour
 		// The highlighted scope button is shifted left by 0.5% of its x position, offsetting it
 		// slightly from the normal button.
 		GUI.Button(new Rect(SW -SH*0.237f -0.005f*(SW-SH*0.237f), SH*0.445f, SH*0.2f, SH*0.2f),texSnipper, guiSkin.customStyles[10]);
-		if(Time.time <= gtenbtn){
-		} else {
+		if(Time.time > gtenbtn){
 			gamebtn_10 = false;
 		}
 		

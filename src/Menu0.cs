@@ -107,7 +107,6 @@ public class Menu0 : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		bool up = true;
 		GUI.skin = mySkin;
 		
 		// Title height keeps the texture's 837:313 aspect, e.g. SW 1280 gives 896 wide and about
@@ -165,14 +164,14 @@ public class Menu0 : MonoBehaviour {
 			
 			// The pressed copies are drawn after their normal buttons so they appear on top for
 			// about 0.1 s.
-			if (playbtn_1 == up)
+			if (playbtn_1)
 				morebtnfun();
 			
 			
-			if (playbtn_2 == up)
+			if (playbtn_2)
 				sharebtnfun();
 			
-			if (playbtn_org == up)
+			if (playbtn_org)
 				playbtnfun();
 			
 			

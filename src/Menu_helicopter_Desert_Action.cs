@@ -152,7 +152,6 @@ public virtual void HeilSoundFunction()
 /// </summary>
 public virtual void Update()
 {
-		bool flag = true;
 		// PlayerPrefs is read every frame so that a return flag set by another scene opens the
 		// menu on the level grid.
 		if(PlayerPrefs.GetInt("returnfrommenu") == 1)
@@ -174,8 +173,7 @@ public virtual void Update()
 				
 			    }
 			}
-			  // This whole condition reduces to chkforlevel being true.
-			  if((chkforlevel==flag) && ((chkforlevel==flag) || ((chkforlevel==flag) && chkforlevel==flag)))
+			  if(chkforlevel)
 			  {
 				  PlayerPrefs.SetInt("returnfrommenu",0);
 				  chkforlevel = false;
@@ -217,7 +215,6 @@ public virtual void Update()
 /// </summary>
 public virtual void OnGUI()
 {
-		bool flag = true;
 		GUI.skin = mySkin;
 		if(!isQuit)
 		{
@@ -264,16 +261,16 @@ public virtual void OnGUI()
 					if(PlayerPrefs.GetString("SoundOn") == "True")
 					GetComponent<AudioSource>().PlayOneShot(buttonClick,1);
 				}
-				if(playbtn_1==flag)
+				if(playbtn_1)
 				{
 					morebtnfun();
 				}
 				
-				if(playbtn_2==flag)
+				if(playbtn_2)
 				{
 					sharebtnfun();
 				}
-				if(playbtn_org==flag)
+				if(playbtn_org)
 				{
 					playbtnfun();
 				}
@@ -402,24 +399,24 @@ public virtual void OnGUI()
 			}
 			// Each flag keeps a pressed-state copy of its button drawn over the real button until
 			// its deadline passes.
-			if(playbtn_3==flag)
+			if(playbtn_3)
 			{
 				backbtnfun();
 			}
-			if(playbtn_4==flag)
+			if(playbtn_4)
 			{
 				firstbtnfun();
 			}
-			if(playbtn_5==flag)
+			if(playbtn_5)
 			{
 				secondbtnfun();
 			}
-			if(playbtn_10==flag)
+			if(playbtn_10)
 			{
 				thirdbtnfun();
 			}
 		}
-		else if(mainscreen==flag)
+		else if(mainscreen)
 		{
 			// Stop is called on every OnGUI pass while the dialog is open, so the menu audio
 			// cannot resume until "no" plays it again.
@@ -449,7 +446,7 @@ public virtual void OnGUI()
 public virtual void morebtnfun()
 {
 		GUI.Button(new Rect((((SW/4 - Screen.height*0.2f)/2 + SW/1.27f) - (0.0045f * (((SW/4 - Screen.height*0.2f)/2 + SW/1.27f)))), (((SH/1.2f - Screen.height*0.0577f)/2) - (0.015f * ((SH/1.2f - Screen.height*0.0577f)/2))), (Screen.height*0.21f), (Screen.height*0.21f)),string.Empty,mySkin.customStyles[2]);
-		if(!(Time.time <= morebtn))
+		if(Time.time > morebtn)
 		{
 			playbtn_1 = false;
 		}
@@ -458,7 +455,7 @@ public virtual void morebtnfun()
 public virtual void sharebtnfun()
 {
 		GUI.Button(new Rect((((SW/4 - Screen.height*0.2f)/2 + SW/1.27f) - (0.0045f * (((SW/4 - Screen.height*0.2f)/2 + SW/1.27f)))), (((SH/2 - Screen.height*0.9f)/2 + SH/3) - (0.035f * ((SH/2 - Screen.height*0.9f)/2 + SH/3))), (Screen.height*0.21f), (Screen.height*0.21f)),string.Empty,mySkin.customStyles[12]);
-		if(!(Time.time <= sharebtn))
+		if(Time.time > sharebtn)
 		{
 			playbtn_2 = false;
 		}
@@ -467,7 +464,7 @@ public virtual void sharebtnfun()
 public virtual void backbtnfun()
 {
 		GUI.Button(new Rect(Screen.width*0.029f, Screen.height*0.05f, Screen.width*0.13f, Screen.width*0.13f),string.Empty,mySkin.customStyles[13]);
-		if(!(Time.time <= backbtn))
+		if(Time.time > backbtn)
 		{
 			playbtn_3 = false;
 		}
@@ -476,7 +473,7 @@ public virtual void backbtnfun()
 public virtual void firstbtnfun()
 {
 		GUI.Button(new Rect(Screen.width*0.125f, Screen.height*0.275f, Screen.width*0.13f, Screen.width*0.13f),string.Empty,mySkin.customStyles[8]);
-		if(!(Time.time <= firstbtn))
+		if(Time.time > firstbtn)
 		{
 			playbtn_4 = false;
 		}
@@ -485,7 +482,7 @@ public virtual void firstbtnfun()
 public virtual void secondbtnfun()
 {
 		GUI.Button(new Rect(Screen.width*0.335f, Screen.height*0.275f, Screen.width*0.13f, Screen.width*0.13f),string.Empty,mySkin.customStyles[9]);
-		if(!(Time.time <= secondbtn))
+		if(Time.time > secondbtn)
 		{
 			playbtn_5 = false;
 		}
@@ -494,7 +491,7 @@ public virtual void secondbtnfun()
 public virtual void thirdbtnfun()
 {
 		GUI.Button(new Rect(Screen.width*0.545f, Screen.height*0.275f, Screen.width*0.13f, Screen.width*0.13f),string.Empty,mySkin.customStyles[10]);
-		if(!(Time.time <= thirdbtn))
+		if(Time.time > thirdbtn)
 		{
 			playbtn_10 = false;
 		}
@@ -503,7 +500,7 @@ public virtual void thirdbtnfun()
 public virtual void playbtnfun()
 {
 		GUI.Button(new Rect((SW*0.105f), ((SH/1.2f - Screen.height*0.0002f)/2 - (0.005f * ((SH/1.2f - Screen.height*0.0002f)/2))), (Screen.height*0.36f), (Screen.height*0.36f)),string.Empty,mySkin.customStyles[1]);
-		if(!(Time.time <= playbtnorgn))
+		if(Time.time > playbtnorgn)
 		{
 			playbtn_org = false;
 		}
