@@ -308,7 +308,7 @@ public class GameManager : MonoBehaviour
 			InvokeRepeating ("HeliSoundOn", 0, 24);
 		isAdsPause = true;
 		currentHealth = 100;
-		MAX_HEALTH = 1000;
+		MAX_HEALTH = INITIAL_HEALTH;
 		btnHealthWidth = SH*0.332f;
 		btnHealthHeight = SH*0.043f;
 		btnHealthX = (int)(SH*0.04f);
@@ -469,7 +469,7 @@ public class GameManager : MonoBehaviour
 			isPause = false;
 			InvokeRepeating ("HeliSoundOn", 0, 24);
 			Time.timeScale = 1;
-			MAX_HEALTH = 1000;
+			MAX_HEALTH = INITIAL_HEALTH;
 			isSnipper = false;
 			score = 0;
 			soundRestart = true;
@@ -486,7 +486,7 @@ public class GameManager : MonoBehaviour
 		if(GUI.Button(new Rect(SW*0.33f, SH*0.525f, SW*0.11f, SW*0.11f), String.Empty , menu)){
 			MouseLock.sensitivityX = 0;
 			MouseLock.sensitivityY = 0;
-			MAX_HEALTH = 1000;
+			MAX_HEALTH = INITIAL_HEALTH;
 			gamebtn_5 = true;
 			gfifthbtn = Time.time + 0.01f;
 			Time.timeScale = 1;
@@ -594,7 +594,7 @@ public class GameManager : MonoBehaviour
 				enemycounter = 0;
 				helicounter = 0;
 				enemyHelifire_1 = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 				
 			}
 			if (GUI.Button (new Rect (SW * 0.27f, SH * 0.47f, SH * 0.23f, SH * 0.23f), String.Empty, menu)) {
@@ -611,7 +611,7 @@ public class GameManager : MonoBehaviour
 				score = 0;
 				enemycounter = 0;
 				helicounter = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 				enemyHelifire_1 = 0;
 			}
 			Invoke ("muzzle_stop", 0);
@@ -652,7 +652,7 @@ public class GameManager : MonoBehaviour
 				enemycounter = 0;
 				helicounter = 0;
 				enemyHelifire_1 = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 			}
 			if (GUI.Button (new Rect (SW * 0.27f, SH * 0.47f, SH * 0.23f, SH * 0.23f), String.Empty, menu)) {
 				gamebtn_7 = true;
@@ -669,7 +669,7 @@ public class GameManager : MonoBehaviour
 				enemycounter = 0;
 				helicounter = 0;
 				enemyHelifire_1 = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 			}
 			Invoke ("muzzle_stop", 0);
 			
@@ -710,7 +710,7 @@ public class GameManager : MonoBehaviour
 				score = 0;
 				enemycounter = 0;
 				helicounter = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 				enemyHelifire_2 = false;
 				helidestoryscript.isterrainhit = false;
 			}
@@ -729,7 +729,7 @@ public class GameManager : MonoBehaviour
 				score = 0;
 				enemycounter = 0;
 				helicounter = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 				enemyHelifire_2 = false;
 				helidestoryscript.isterrainhit = false;
 			}
@@ -768,7 +768,7 @@ public class GameManager : MonoBehaviour
 				score = 0;
 				enemycounter = 0;
 				helicounter = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 				enemyHelifire_2 = false;
 				helidestoryscript.isterrainhit = false;
 			}
@@ -786,7 +786,7 @@ public class GameManager : MonoBehaviour
 				score = 0;
 				enemycounter = 0;
 				helicounter = 0;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 				enemyHelifire_2 = false;
 				helidestoryscript.isterrainhit = false;
 			}
@@ -913,7 +913,7 @@ public class GameManager : MonoBehaviour
 			gamebtn_8 = true;
 			geightbtn = Time.time + 0.01f;
 			enemyHelifire_1 = 0;
-			MAX_HEALTH = 1000;
+			MAX_HEALTH = INITIAL_HEALTH;
 			Time.timeScale = 1;
 			isPause = false;
 			isSnipper = false;
@@ -939,7 +939,7 @@ public class GameManager : MonoBehaviour
 			gun1.SetActiveRecursively (true);
 			gun2.SetActiveRecursively (true);
 			Time.timeScale = 1;
-			MAX_HEALTH = 1000;
+			MAX_HEALTH = INITIAL_HEALTH;
 			isSnipper = false;
 			score = 0;
 			isPause = false;
@@ -998,11 +998,11 @@ public class GameManager : MonoBehaviour
 		// 720-pixel-high screen: 1000/1000 * 720*0.2699 ≈ 194 pixels, drawn at double width, so
 		// about 389 pixels.
 		if(MAX_HEALTH == INITIAL_HEALTH){
-			healthFGWidth = (currentHealth / 1000.0f) * (SH*0.2699187f);
+			healthFGWidth = (currentHealth / INITIAL_HEALTH) * (SH*0.2699187f);
 		} else{
 			// When MAX_HEALTH differs from 1000, health follows it, scaled against 1000 as above.
 			currentHealth = MAX_HEALTH;
-			healthFGWidth = (currentHealth / 1000.0f) * ((SH*0.332f/1.23f));
+			healthFGWidth = (currentHealth / INITIAL_HEALTH) * ((SH*0.332f/1.23f));
 		}
 		//background
 		GUI.DrawTexture(new Rect(SW*0.02f, SH*0.18f, (SH*0.332f/1.23f)*2.2f, SH*0.1f), clockBG);
