@@ -379,12 +379,12 @@ public class GameManager : MonoBehaviour
 		}
 		
 		print("Sound"+soundRestart);
-		var targetTransitionSpeed1  = 7.934039f;
+		var playerHeight  = 7.934039f;
 		// The player's local height is forced to a fixed value every frame, so anything else that
 		// moves it vertically is undone.
-		var v1 = GameObject.Find("Player").transform.localPosition;
-		v1.y = targetTransitionSpeed1;
-		GameObject.Find("Player").transform.localPosition = v1;
+		var playerPosition = GameObject.Find("Player").transform.localPosition;
+		playerPosition.y = playerHeight;
+		GameObject.Find("Player").transform.localPosition = playerPosition;
 		// The rocket flag is a one-shot signal from LauncherEnemy. It is cleared here so each
 		// rocket plays the explosion once, and the sound follows a second later.
 		if (LauncherEnemy.isRocketFire == true) {
@@ -1107,7 +1107,7 @@ public class GameManager : MonoBehaviour
 				muzzleFlash_1.enabled = true;
 				muzzleFlash_2.enabled = true;
 				Invoke("muzzle_stop",0.15f);
-				GameObject sandbags_7 = (GameObject)Instantiate(smokeEffectpartical, hit.point, transform.rotation);
+				GameObject enemyHeliSmoke = (GameObject)Instantiate(smokeEffectpartical, hit.point, transform.rotation);
 				// Hits on the enemy helicopter accumulate in enemyHelifire_1, up to 60. At that
 				// cap further hits still show sparks and smoke but stop counting and stop spawning
 				// the small explosion.
@@ -1126,7 +1126,7 @@ public class GameManager : MonoBehaviour
 						if(enemyHelifire_2 == false){
 							helicounter++;
 						}
-						Destroy(sandbags_7,8);
+						Destroy(enemyHeliSmoke,8);
 						enemyHelifire_2 = true;
 						helidestoryscript.isterrainhit = false;
 						// The hit count resets after a kill, so another 10 or 50 hits would
@@ -1138,7 +1138,7 @@ public class GameManager : MonoBehaviour
 						if(enemyHelifire_2 == false){
 							helicounter++;print(""+enemyHelifire_1);
 						}
-						Destroy(sandbags_7,8);
+						Destroy(enemyHeliSmoke,8);
 						enemyHelifire_2 = true;
 						enemyHelifire_1 = 0;
 						helidestoryscript.isterrainhit = false;
@@ -1149,7 +1149,7 @@ public class GameManager : MonoBehaviour
 				}
 				
 				chkforgamegui = false;
-				Destroy(sandbags_7,8);
+				Destroy(enemyHeliSmoke,8);
 				
 			}
 			else if(tag == "Enemy1")
@@ -1249,8 +1249,8 @@ public class GameManager : MonoBehaviour
 					isEffectStart = true;
 					Invoke("SmokeEffct",2);
 				}
-				GameObject sandbags_6 = (GameObject)Instantiate(heiSmokeEffect, hit.point, transform.rotation);
-				Destroy(sandbags_6, 1);
+				GameObject heliSmoke = (GameObject)Instantiate(heiSmokeEffect, hit.point, transform.rotation);
+				Destroy(heliSmoke, 1);
 				
 				
 				
@@ -1261,8 +1261,8 @@ public class GameManager : MonoBehaviour
 				muzzleFlash_1.enabled = true;
 				muzzleFlash_2.enabled = true;
 				Invoke("muzzle_stop",0.15f);
-				GameObject sandbags_5 = (GameObject)Instantiate(dust, hit.point, transform.rotation);
-				Destroy(sandbags_5, 1);
+				GameObject dustEffect = (GameObject)Instantiate(dust, hit.point, transform.rotation);
+				Destroy(dustEffect, 1);
 			}
 			else if(tag == "HeliPad")
 			{
@@ -1270,23 +1270,23 @@ public class GameManager : MonoBehaviour
 				muzzleFlash_1.enabled = true;
 				muzzleFlash_2.enabled = true;
 				Invoke("muzzle_stop",0.15f);
-				GameObject effectt_3=(GameObject)Instantiate(prefebTerrain,hit.point,transform.rotation);
-				Destroy(effectt_3,1);
+				GameObject padEffect=(GameObject)Instantiate(prefebTerrain,hit.point,transform.rotation);
+				Destroy(padEffect,1);
 			}
 			else if(tag == "Terrain"){
 				muzzleFlash_1.enabled = true;
 				muzzleFlash_2.enabled = true;
 				Invoke("muzzle_stop",0.15f);
-				GameObject effectt_2=(GameObject)Instantiate(prefebTerrain,hit.point,transform.rotation);
-				Destroy(effectt_2,1);
+				GameObject terrainEffect=(GameObject)Instantiate(prefebTerrain,hit.point,transform.rotation);
+				Destroy(terrainEffect,1);
 			}
 			else if(tag == "helieffectss"){
 				//-------------------Helicopter Blast------------------
 				muzzleFlash_1.enabled = true;
 				muzzleFlash_2.enabled = true;
 				Invoke("muzzle_stop",0.15f);
-				GameObject effectt_4=(GameObject)Instantiate(heliEffectss,hit.point,transform.rotation);
-				Destroy(effectt_4,1);
+				GameObject blastEffect=(GameObject)Instantiate(heliEffectss,hit.point,transform.rotation);
+				Destroy(blastEffect,1);
 			}
 			else if(tag == "WoodenTower"){
 				//--------------------------Wooden Tower-------------

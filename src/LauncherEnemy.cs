@@ -11,7 +11,7 @@ public class LauncherEnemy : MonoBehaviour
 	private GameObject rocket;
 
 	public GameObject rocketObject;
-	private GameObject prefebRL;
+	private GameObject rocketCopy;
 	public GameObject rocketPostion;
 		
 	public AudioClip zombieFootStep;
@@ -114,11 +114,11 @@ public class LauncherEnemy : MonoBehaviour
 		// Scaling rocketObject changes the referenced object itself, so every later instance
 		// inherits this scale.
 		rocketObject.transform.localScale = new Vector3 (0.5f, 0.4f, 0.3f);
-		prefebRL = (GameObject)Instantiate (rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+		rocketCopy = (GameObject)Instantiate (rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
 		int yforce = Random.Range (450, 460);
 		// The force is converted from local to world space, so the rocket flies along the enemy's
 		// facing with a slight random lift of 450 to 459.
-		prefebRL.rigidbody.AddForce (transform.TransformDirection (new Vector3 (5, yforce, 2500)));
+		rocketCopy.rigidbody.AddForce (transform.TransformDirection (new Vector3 (5, yforce, 2500)));
 		
 
 		model.animation [attackAnim.name].layer = 2;
@@ -142,14 +142,14 @@ public class LauncherEnemy : MonoBehaviour
 		
 			
 		isRocketFire = true;
-		// Only the latest instance is held in prefebRL, so this destroys the rocket fired 3
+		// Only the latest instance is held in rocketCopy, so this destroys the rocket fired 3
 		// seconds before.
 		Invoke ("DestroyRocket", 3);
 	}
 
 	public virtual void DestroyRocket ()
 	{
-		Destroy (prefebRL.gameObject);
+		Destroy (rocketCopy.gameObject);
 	}
 
 	public virtual void Main ()

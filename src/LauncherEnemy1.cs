@@ -12,7 +12,7 @@ using UnityEngine;
 
 		
 		private GameObject rocketObject;
-		private GameObject prefebRL;
+		private GameObject rocketCopy;
 		public GameObject rocketPostion;
 		
 		public AudioClip zombieFootStep;
@@ -136,14 +136,14 @@ using UnityEngine;
 					if (!isRocketInstantiate) {
 						rocketObject = thing.gameObject;
 						rocketObject.transform.localScale = new Vector3 (0.5f, 0.4f, 0.3f);
-						prefebRL = (GameObject)Instantiate (rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+						rocketCopy = (GameObject)Instantiate (rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
 						// An instance without a rigidbody cannot be launched and is destroyed
 						// straight away with no damage dealt.
-						if (prefebRL.rigidbody) {
+						if (rocketCopy.rigidbody) {
 							// Random.Range with ints excludes the upper bound, so the lift is 390
 							// to 409.
 							int yforce = Random.Range (390, 410);
-							prefebRL.rigidbody.AddForce (transform.TransformDirection (new Vector3 (5, yforce, 2500)));
+							rocketCopy.rigidbody.AddForce (transform.TransformDirection (new Vector3 (5, yforce, 2500)));
 					
 
 							model.animation [attackAnim.name].layer = 2;
@@ -170,7 +170,7 @@ using UnityEngine;
 							thing.gameObject.transform.localPosition = new Vector3 (-192.7407f, 20.44312f, 117.4433f);
 							Invoke ("HideRocket", 0.6f);
 						} else
-							Destroy (prefebRL.gameObject);
+							Destroy (rocketCopy.gameObject);
 					}
 						
 				}

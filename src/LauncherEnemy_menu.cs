@@ -12,7 +12,7 @@ using UnityEngine;
 
 		
 		private GameObject rocketObject;
-		private GameObject prefebRL;
+		private GameObject rocketCopy;
 		public GameObject rocketPostion;
 		
 		public AudioClip zombieFootStep;
@@ -133,14 +133,14 @@ using UnityEngine;
 					if (!isRocketInstantiate) {
 						rocketObject = thing.gameObject;
 						rocketObject.transform.localScale = new Vector3 (0.5f, 0.4f, 0.3f);
-						prefebRL = (GameObject)Instantiate (rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+						rocketCopy = (GameObject)Instantiate (rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
 						// A copy without a rigidbody is destroyed at once and the shot deals no
 						// damage.
-						if (prefebRL.rigidbody) {
+						if (rocketCopy.rigidbody) {
 							// The upper bound is exclusive for ints, giving lift values of 390 to
 							// 409.
 							int yforce = Random.Range (390, 410);
-							prefebRL.rigidbody.AddForce (transform.TransformDirection (new Vector3 (5, yforce, 3200)));
+							rocketCopy.rigidbody.AddForce (transform.TransformDirection (new Vector3 (5, yforce, 3200)));
 					
 
 							model.animation [attackAnim.name].layer = 2;
@@ -169,7 +169,7 @@ using UnityEngine;
 							// about 1.3 seconds after launch.
 							Invoke ("HideRocket", 0.6f);
 						} else
-							Destroy (prefebRL.gameObject);
+							Destroy (rocketCopy.gameObject);
 					}
 						
 				}

@@ -82,11 +82,11 @@ public class RifleEnmey : MonoBehaviour
 	
 	public virtual void Anim ()
 	{
-		GameObject prefebRL = (GameObject)Instantiate (muzzelFlash, 
+		GameObject flash = (GameObject)Instantiate (muzzelFlash, 
 		                                                    muzzelFlashPosition.transform.position, 
 		                                                    muzzelFlashPosition.transform.rotation);
 		// The flash instance lives 0.07 seconds, about four frames at 60 fps.
-		Destroy (prefebRL, 0.07f);
+		Destroy (flash, 0.07f);
 		
 		model.animation.Stop (idleAnim.name);
 		model.animation [attackAnim.name].layer = 1;
@@ -112,10 +112,10 @@ public class RifleEnmey : MonoBehaviour
 	{
 		print ("Muzzle Flash");
 
-		GameObject prefebRL = (GameObject)Instantiate (muzzelFlash, 
+		GameObject flash = (GameObject)Instantiate (muzzelFlash, 
 		                                                    muzzelFlashPosition.transform.position, 
 		                                                    muzzelFlashPosition.transform.rotation);
-		Destroy (prefebRL, 0.07f);
+		Destroy (flash, 0.07f);
 	}
 
 	public virtual void Main ()

@@ -32,7 +32,7 @@ using UnityEngine;
 		private bool isZombieHit;
 		private bool isZombieRun;
 		bool isAttackAnimationStart;
-		bool  animatation_a=true;
+		bool  isSecondReloadPending=true;
 		float damage = 0.5f;
 		
 		public float attackDist = 250;
@@ -47,7 +47,7 @@ using UnityEngine;
 			tempspeed=localSpeed;
 			player = GameObject.FindGameObjectWithTag ("Player").transform;
 			target=player;
-			animatation_a=true;
+			isSecondReloadPending=true;
 			// Reload plays once at half speed on start; Update switches to the combat clip only
 			// after it stops.
 			animation["Reload_standing"].wrapMode = WrapMode.Once;
@@ -66,14 +66,14 @@ using UnityEngine;
 				
 			if (Vector3.Distance (model.position, player.position) > attackDist) {
 
-			// animatation_a makes the second reload start only once; after that, Combat_mode
-			// ping-pongs whenever reload is not playing.
+			// isSecondReloadPending makes the second reload start only once; after that,
+			// Combat_mode ping-pongs whenever reload is not playing.
 			if (!animation.IsPlaying ("Reload_standing")) {
-				if (animatation_a) {
+				if (isSecondReloadPending) {
 					animation["Reload_standing"].wrapMode = WrapMode.Once;
 					animation ["Reload_standing"].speed = 0.5f;
 					animation.Play ("Reload_standing");
-					animatation_a = false;
+					isSecondReloadPending = false;
 					} else {
 					animation["Combat_mode"].wrapMode = WrapMode.PingPong;
 					animation ["Combat_mode"].speed = 1.5f;
@@ -130,11 +130,11 @@ using UnityEngine;
 		
 		public virtual void  Anim ()
 		{
-			GameObject prefebRL = (GameObject)Instantiate (muzzelFlash, 
+			GameObject flash = (GameObject)Instantiate (muzzelFlash, 
 			                                             muzzelFlashPosition.transform.position, 
 			                                             muzzelFlashPosition.transform.rotation);
 			print ("muzzle");
-			Destroy (prefebRL, 0.07f);
+			Destroy (flash, 0.07f);
 			
 			model.animation.Stop (moveAnim.name);
 			model.animation [attackAnim.name].layer = 1;

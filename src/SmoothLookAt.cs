@@ -91,8 +91,8 @@ public class SmoothLookAt : MonoBehaviour
 		{
 			Touch touch1 = default(Touch);
 			Touch touch2 = default(Touch);
-			Vector2 touchZero = default(Vector2);
-			Vector2 touchOne = default(Vector2);
+			Vector2 touchSpacing = default(Vector2);
+			Vector2 lastTouchSpacing = default(Vector2);
 			// Constant drift: 0.7 degrees per frame in the last drag direction, or 0.3 degrees per
 			// frame leftward before any drag. The rate depends on frame rate.
 			if(right)
@@ -106,11 +106,11 @@ public class SmoothLookAt : MonoBehaviour
 			{
 				touch1 = Input.GetTouch(0);
 				 touch2 = Input.GetTouch(1);
-				 touchZero = (touch1.position - touch2.position);
+				 touchSpacing = (touch1.position - touch2.position);
 				 // The finger spacing now minus the spacing last frame. Spreading the fingers by
 				 // 20 px moves the camera 10 units closer before clamping.
-				 touchOne = ((touch1.position - touch1.deltaPosition) - (touch2.position - touch2.deltaPosition));
-				distanceCurrent -= ((touchZero.magnitude - touchOne.magnitude)/2);
+				 lastTouchSpacing = ((touch1.position - touch1.deltaPosition) - (touch2.position - touch2.deltaPosition));
+				distanceCurrent -= ((touchSpacing.magnitude - lastTouchSpacing.magnitude)/2);
 			}
 			distanceCurrent = Mathf.Clamp(distanceCurrent, distanceMin, distanceMax);
 			y = ClampAngle(y, yMinLimit, yMaxLimit);
