@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on, through the same scenes and commands.
+/// The rules that play rests on, through the same scenes and commands.
 /// </summary>
 public class RuleTests : GameTest {
 

@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/jobs.md, played through the example's scenes.
+/// One test for each thing the game does, played through the example's scenes.
 /// </summary>
-public class JobTests : GameTest {
+public class PlayTests : GameTest {
 
 	const string share = "share Helicopter Air Strike 2015 https://play.google.com/store/apps/details?id=com.example.helicopter.commando.air.action";
 
